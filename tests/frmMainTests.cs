@@ -1,3 +1,4 @@
+using Microsoft.Win32;
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -31,6 +32,32 @@ namespace RallaTix.Tests
                 Assert.True(Find<Panel>(frm, "pnlWindowsExplorer").Visible);
                 Assert.False(Find<Panel>(frm, "pnlTaskBar").Visible);
                 Assert.Equal("The changes will be available immediately.", Find<Label>(frm, "lbl").Text);
+            }
+        }
+
+        [Fact]
+        public void ApplyWritesThePageSettingsToTheRegistry()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\RallaTix", false);
+            using (frmMain frm = new frmMain())
+            {
+                frm.Show();
+                Click(Find<PictureBox>(frm, "btnKeyboard"));
+                Find<NumericUpDown>(frm, "nudKeyboardDelay").Value = 2;
+                Find<NumericUpDown>(frm, "nudKeyboardSpeed").Value = 17;
+                Find<Button>(frm, "btnApply").PerformClick();
+                Click(Find<PictureBox>(frm, "btnContextMenu"));
+                Find<Button>(frm, "btnApply").PerformClick();
+            }
+            using (RegistryKey keyboard = Registry.CurrentUser.OpenSubKey("Software\\RallaTix\\Keyboard"))
+            {
+                Assert.Equal("2", keyboard.GetValue("nudKeyboardDelay"));
+                Assert.Equal("17", keyboard.GetValue("nudKeyboardSpeed"));
+            }
+            using (RegistryKey contextMenu = Registry.CurrentUser.OpenSubKey("Software\\RallaTix\\ContextMenu"))
+            {
+                Assert.Equal("Open with Notepad", contextMenu.GetValue("item0"));
+                Assert.Equal("Move to folder", contextMenu.GetValue("item2"));
             }
         }
     }
