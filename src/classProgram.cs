@@ -29,6 +29,7 @@ namespace RallaTix
             this.btnLogon = btn[1];
             this.btnWindowsExplorer = btn[2];
             this.btnMyComputer = btn[3];
+            this.btnControlPanel.Enabled = false;
             this.btnContextMenu = btn[4];
             this.btnKeyboard = btn[5];
             this.btnSecurity = btn[6];

@@ -81,12 +81,16 @@ namespace RallaTix
         private void frmMain_Load(object sender, EventArgs e)
         {
             classProgram.I.SetPageIndexLoad();
-            // changePart also flags the Control Panel (3), which has no panel here: Pages(10) hides them all.
+            // changePart[3] is the Control Panel, which has no button or panel here: Pages(10) hides them all.
             this.ShowPage(new int[] { 0, 1, 2, 10, 3, 4, 5, 6, 7 }[Array.IndexOf(classProgram.I.changePart, true)]);
         }
 
         private void btnApply_Click(object sender, EventArgs e)
         {
+            if (classProgram.I.page_index >= this.pnl.Length)
+            {
+                return;
+            }
             Control.ControlCollection controls = this.pnl[classProgram.I.page_index].Controls;
             Hashtable ht = new Hashtable();
             NumericUpDown[] nud = controls.OfType<NumericUpDown>().ToArray();

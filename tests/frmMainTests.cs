@@ -33,6 +33,15 @@ namespace RallaTix.Tests
                 Assert.False(Find<Panel>(frm, "pnlTaskBar").Visible);
                 Assert.Equal("The changes will be available immediately.", Find<Label>(frm, "lbl").Text);
             }
+            classProgram.I.changePart = new bool[9];
+            using (frmMain frm = new frmMain())
+            {
+                Find<PictureBox>(frm, "btnTaskBar").Enabled = false;
+                Find<PictureBox>(frm, "btnLogon").Enabled = false;
+                Find<PictureBox>(frm, "btnWindowsExplorer").Enabled = false;
+                frm.Show();
+                Assert.True(Find<Panel>(frm, "pnlMyComputer").Visible);
+            }
         }
 
         [Fact]
@@ -47,6 +56,8 @@ namespace RallaTix.Tests
                 Find<NumericUpDown>(frm, "nudKeyboardSpeed").Value = 17;
                 Find<Button>(frm, "btnApply").PerformClick();
                 Click(Find<PictureBox>(frm, "btnContextMenu"));
+                Find<Button>(frm, "btnApply").PerformClick();
+                classProgram.I.page_index = 10;
                 Find<Button>(frm, "btnApply").PerformClick();
             }
             using (RegistryKey keyboard = Registry.CurrentUser.OpenSubKey("Software\\RallaTix\\Keyboard"))
