@@ -7,7 +7,7 @@ namespace RallaTix
 {
     public sealed class classProgram
     {
-        public static RallaTix.classProgram I
+        public static classProgram I
         {
             get
             {
@@ -263,7 +263,7 @@ namespace RallaTix
             return text;
         }
 
-        private static readonly RallaTix.classProgram instance = new RallaTix.classProgram();
+        private static readonly classProgram instance = new classProgram();
 
         private Panel pnlTaskBar = new Panel();
 
