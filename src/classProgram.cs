@@ -228,27 +228,27 @@ namespace RallaTix
 
         public Hashtable StringService(ref CheckedListBox chblst, ref Hashtable ht)
         {
-            int num = 0;
+            int index = 0;
             foreach (string text in chblst.Items)
             {
-                ht.Add("item" + num.ToString(), text);
-                num++;
+                ht.Add("item" + index.ToString(), text);
+                index++;
             }
             return ht;
         }
 
         public Hashtable StringService(ref RadioButton[] rbtn, ref Hashtable ht)
         {
-            int num = -1;
+            int checkedIndex = -1;
             for (int i = 0; i < rbtn.Length; i++)
             {
                 if (rbtn[i].Checked)
                 {
-                    num = i;
+                    checkedIndex = i;
                     break;
                 }
             }
-            ht.Add("rbtn", num);
+            ht.Add("rbtn", checkedIndex);
             return ht;
         }
 
