@@ -200,8 +200,7 @@ namespace RallaTix
 
         private static string GetDefaultBrowserPath()
         {
-            string keyValue = "htmlfile\\shell\\open\\command";
-            RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(keyValue, false);
+            RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey("htmlfile\\shell\\open\\command", false);
             return ((string)registryKey.GetValue(null, null)).Split(new char[]
 			{
 				'"'
