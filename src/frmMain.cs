@@ -120,9 +120,9 @@ namespace RallaTix
 
         private static readonly string[] parts = new string[] { "TaskBar", "Logon", "WindowsExplorer", "MyComputer", "ContextMenu", "Keyboard", "Security", "System" };
 
-        private Panel[] pnl = new Panel[8];
+        private Panel[] pnl = new Panel[frmMain.parts.Length];
 
-        private PictureBox[] btn = new PictureBox[8];
+        private PictureBox[] btn = new PictureBox[frmMain.parts.Length];
 
         private Label lbl = new Label();
 
